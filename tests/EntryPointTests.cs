@@ -36,5 +36,29 @@ namespace Plugin.Tests
             plugin.Dispose();
             Assert.Equal(("Info", "Plugin stopped."), (host.Entries.Last().Level, host.Entries.Last().Message));
         }
+
+        [Fact]
+        public void TerminalLogTakesEachLevelAsTheSinkRules()
+        {
+            var host = new TerminalHost().Install();
+            var failure = new InvalidOperationException("card reader lost");
+            using (new EntryPoint())
+            {
+                host.Entries.Clear();
+                Log.Fatal(failure, "Fatal {Code}", 1);
+                Log.Error("Error {Code}", 2);
+                Log.Information("Information {Code}", 3);
+                Log.Warning("Warning {Code}", 4);
+                Assert.Equal(
+                    new (string, string, Exception)[]
+                    {
+                        ("Error", "Fatal 1", failure),
+                        ("Error", "Error 2", null),
+                        ("Info", "Information 3", null),
+                        ("Warn", "Warning 4", null),
+                    },
+                    host.Entries);
+            }
+        }
     }
 }

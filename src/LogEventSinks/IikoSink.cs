@@ -29,14 +29,14 @@ namespace Plugin.LogEventSinks
         {
             var message = logEvent.RenderMessage(_formatProvider);
 
-            // Fatal is not matched here and falls through to Warn, as do Debug and Verbose.
-            if (logEvent.Level == LogEventLevel.Error && logEvent.Exception != null)
+            // Fatal goes where Error goes; Debug and Verbose fall through to Warn.
+            if (logEvent.Level >= LogEventLevel.Error && logEvent.Exception != null)
             {
                 PluginContext.Log.Error(message, logEvent.Exception);
             }
-            else if (logEvent.Level == LogEventLevel.Error)
+            else if (logEvent.Level >= LogEventLevel.Error)
             {
-                // An Error event without an exception is logged as message only.
+                // An Error or Fatal event without an exception is logged as message only.
                 PluginContext.Log.Error(message);
             }
             else if (logEvent.Level == LogEventLevel.Information)
