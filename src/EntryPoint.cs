@@ -9,7 +9,6 @@ using Plugin.Extensions;
 using Resto.Front.Api.Attributes;
 using Sentry;
 using Sentry.Serilog;
-using SentrySerilogOptions = Sentry.Serilog.SentrySerilogOptions;
 using Serilog;
 
 namespace Plugin
